@@ -80,8 +80,9 @@ namespace CamerasBoxOptimizer
             }
 
             // The stack is copied so every sibling rectangle pops the same next factor; popping
-            // the shared stack would consume factors across siblings.
-            Stack<int> tempFactors = new Stack<int>(factors);
+            // the shared stack would consume factors across siblings. Each copy reverses the
+            // order, so it is copied twice.
+            Stack<int> tempFactors = new Stack<int>(new Stack<int>(factors));
             int count = tempFactors.Pop();
 
             List<RectangleF> tempRectangles = new List<RectangleF>();
