@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +25,58 @@ namespace CamerasBoxOptimizer.Tests
                 Assert.Equal("Cameras Box Optimizer Sample", form.Text);
                 Assert.Equal("Optimize Boxes", form.Controls["buttonOptimizeBoxes"].Text);
                 Assert.IsType<TextBox>(form.Controls["textBox1"]);
+            }
+        }
+
+        [Fact]
+        public void OptimizeBoxesListsTwentyBoxesFromTheServiceCameras()
+        {
+            // 20 cameras with an update frequency, every 15 degrees of longitude from -150, so the
+            // 5 top-level columns are cut at the cameras on -90, -30, 30 and 90. The camera without
+            // one, at -160, would move the first cut to -105.
+            List<string> cameras = new List<string>() { "-160 0" };
+            for (int i = 0; i < 20; ++i)
+            {
+                cameras.Add((-150 + 15 * i) + " " + (-45 + 30 * (i % 4)) + " 60");
+            }
+
+            string dataFile = Path.GetTempFileName();
+            File.WriteAllLines(dataFile, cameras);
+            TcpListener portFinder = new TcpListener(IPAddress.Loopback, 0);
+            portFinder.Start();
+            int port = ((IPEndPoint)portFinder.LocalEndpoint).Port;
+            portFinder.Stop();
+
+            ProcessStartInfo service = new ProcessStartInfo("mono", "TrafficCamsService.exe \"" + dataFile + "\" " + port);
+            service.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            service.UseShellExecute = false;
+            service.RedirectStandardOutput = true;
+            using (Process serviceProcess = Process.Start(service))
+            using (MainForm form = new MainForm())
+            {
+                try
+                {
+                    serviceProcess.StandardOutput.ReadLine();
+                    Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+                    form.Show();
+                    ((Button)form.Controls["buttonOptimizeBoxes"]).PerformClick();
+                }
+                finally
+                {
+                    serviceProcess.Kill();
+                    File.Delete(dataFile);
+                }
+
+                string[] boxes = form.Controls["textBox1"].Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(20, boxes.Length);
+                // Each top-level column holds 2 rows of 2 columns, so every fourth box starts one.
+                int[] columnLefts = { -180, -90, -30, 30, 90 };
+                for (int column = 0; column < 5; ++column)
+                {
+                    Assert.StartsWith("MinLongitude: " + columnLefts[column] + ", MinLatitude: -90,", boxes[4 * column]);
+                }
+
+                Assert.EndsWith("MaxLongitude: 180, MaxLatitude: 90", boxes[19]);
             }
         }
     }
