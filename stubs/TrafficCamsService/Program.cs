@@ -42,11 +42,6 @@ namespace TrafficCamsService
                 foreach (string line in lines)
                 {
                     string[] fields = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                    if (fields.Length < 2)
-                    {
-                        continue;
-                    }
-
                     float longitude = XmlConvert.ToSingle(fields[0]);
                     float latitude = XmlConvert.ToSingle(fields[1]);
                     // The minimum is in the box and the maximum is not, so each camera comes back once.
