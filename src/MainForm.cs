@@ -112,8 +112,10 @@ namespace CamerasBoxOptimizer
                 for (int x = 0; x < count - 1; ++x)
                 {
                     // The cut runs through the camera at the band boundary; the index is clamped
-                    // so a rectangle with fewer cameras than bands does not read past the end.
-                    Camera cam = camArray[Math.Min(cameraCount * (x + 1), camArray.Length - 1)];
+                    // so a rectangle with fewer cameras than bands does not read past the end. A
+                    // rectangle with no cameras is cut into even bands.
+                    Camera cam = camArray.Length > 0 ? camArray[Math.Min(cameraCount * (x + 1), camArray.Length - 1)]
+                        : new Camera(rectangle.Left + rectangle.Width * (x + 1) / count, rectangle.Top + rectangle.Height * (x + 1) / count);
                     tempRectangles.Add(new RectangleF(tempLeft, rectangle.Top, cam.Longitude - tempLeft, rectangle.Height));
                     tempLeft = cam.Longitude;
                 }
@@ -126,7 +128,8 @@ namespace CamerasBoxOptimizer
                 float tempTop = rectangle.Top;
                 for (int x = 0; x < count - 1; ++x)
                 {
-                    Camera cam = camArray[Math.Min(cameraCount * (x + 1), camArray.Length - 1)];
+                    Camera cam = camArray.Length > 0 ? camArray[Math.Min(cameraCount * (x + 1), camArray.Length - 1)]
+                        : new Camera(rectangle.Left + rectangle.Width * (x + 1) / count, rectangle.Top + rectangle.Height * (x + 1) / count);
                     tempRectangles.Add(new RectangleF(rectangle.Left, tempTop, rectangle.Width, cam.Latitude - tempTop));
                     tempTop = cam.Latitude;
                 }

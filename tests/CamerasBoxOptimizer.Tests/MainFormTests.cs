@@ -14,6 +14,17 @@ namespace CamerasBoxOptimizer.Tests
     /// </summary>
     public class MainFormTests
     {
+        // Mono reads http_proxy once a process, so each test's stand-in listens on this one port.
+        private static readonly int ServicePort;
+
+        static MainFormTests()
+        {
+            TcpListener portFinder = new TcpListener(IPAddress.Loopback, 0);
+            portFinder.Start();
+            ServicePort = ((IPEndPoint)portFinder.LocalEndpoint).Port;
+            portFinder.Stop();
+        }
+
         [Fact]
         public void StartOpensTheMainWindow()
         {
@@ -40,14 +51,39 @@ namespace CamerasBoxOptimizer.Tests
                 cameras.Add((-150 + 15 * i) + " " + (-45 + 30 * (i % 4)) + " 60");
             }
 
+            string[] boxes = OptimizeBoxes(cameras);
+            Assert.Equal(20, boxes.Length);
+            // Each top-level column holds 2 rows of 2 columns, so every fourth box starts one.
+            int[] columnLefts = { -180, -90, -30, 30, 90 };
+            for (int column = 0; column < 5; ++column)
+            {
+                Assert.StartsWith("MinLongitude: " + columnLefts[column] + ", MinLatitude: -90,", boxes[4 * column]);
+            }
+
+            Assert.EndsWith("MaxLongitude: 180, MaxLatitude: 90", boxes[19]);
+        }
+
+        [Fact]
+        public void OptimizeBoxesCutsEvenBoxesWhenTheServiceHasNoCameras()
+        {
+            string[] boxes = OptimizeBoxes(new List<string>());
+
+            Assert.Equal(20, boxes.Length);
+            Assert.Equal("MinLongitude: -180, MinLatitude: -90, MaxLongitude: -144, MaxLatitude: 0", boxes[0]);
+            Assert.StartsWith("MinLongitude: -108, MinLatitude: -90,", boxes[4]);
+            Assert.EndsWith("MaxLongitude: 180, MaxLatitude: 90", boxes[19]);
+        }
+
+        /// <summary>
+        /// Starts the service stand-in on the given camera lines, clicks Optimize Boxes once and
+        /// returns the listed boxes.
+        /// </summary>
+        private static string[] OptimizeBoxes(List<string> cameras)
+        {
             string dataFile = Path.GetTempFileName();
             File.WriteAllLines(dataFile, cameras);
-            TcpListener portFinder = new TcpListener(IPAddress.Loopback, 0);
-            portFinder.Start();
-            int port = ((IPEndPoint)portFinder.LocalEndpoint).Port;
-            portFinder.Stop();
 
-            ProcessStartInfo service = new ProcessStartInfo("mono", "TrafficCamsService.exe \"" + dataFile + "\" " + port);
+            ProcessStartInfo service = new ProcessStartInfo("mono", "TrafficCamsService.exe \"" + dataFile + "\" " + ServicePort);
             service.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             service.UseShellExecute = false;
             service.RedirectStandardOutput = true;
@@ -57,26 +93,18 @@ namespace CamerasBoxOptimizer.Tests
                 try
                 {
                     serviceProcess.StandardOutput.ReadLine();
-                    Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+                    Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ServicePort);
                     form.Show();
                     ((Button)form.Controls["buttonOptimizeBoxes"]).PerformClick();
                 }
                 finally
                 {
                     serviceProcess.Kill();
+                    serviceProcess.WaitForExit();
                     File.Delete(dataFile);
                 }
 
-                string[] boxes = form.Controls["textBox1"].Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                Assert.Equal(20, boxes.Length);
-                // Each top-level column holds 2 rows of 2 columns, so every fourth box starts one.
-                int[] columnLefts = { -180, -90, -30, 30, 90 };
-                for (int column = 0; column < 5; ++column)
-                {
-                    Assert.StartsWith("MinLongitude: " + columnLefts[column] + ", MinLatitude: -90,", boxes[4 * column]);
-                }
-
-                Assert.EndsWith("MaxLongitude: 180, MaxLatitude: 90", boxes[19]);
+                return form.Controls["textBox1"].Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             }
         }
     }
