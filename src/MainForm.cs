@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
-using System.Text;
 using System.Windows.Forms;
 
 namespace CamerasBoxOptimizer
@@ -62,7 +61,6 @@ namespace CamerasBoxOptimizer
             // at each level.
             List<RectangleF> rectangles = PartitionCameras(cameras, rectangle, factors, 0);
 
-            StringBuilder sb = new StringBuilder();
             string resultString = string.Empty;
             foreach (RectangleF rect in rectangles)
             {
